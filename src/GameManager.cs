@@ -83,8 +83,8 @@ public class GameManager : MonoBehaviour
         OffAllLevels();
         int currentLevel = PlayerPrefs.GetInt("CurrentLevel");
         int totalunlocked= PlayerPrefs.GetInt("TotalUnlockedLevels");
-        // When the stored level is one below the unlocked total, the newest unlocked level is
-        // played, e.g. current 3 and total 4 shows level 4.
+        // Same adjustment as in OffAllLevels, which has already stored the level played back
+        // (current 3 and total 4 becomes current 4), so the number shown is that level's.
         if (currentLevel+1 == totalunlocked)
             currentLevel+=1;
         // Pads single digits, so level 7 shows as "07".
@@ -98,10 +98,13 @@ public class GameManager : MonoBehaviour
     {
         int currentLevel = PlayerPrefs.GetInt("CurrentLevel");
         int totalunlocked = PlayerPrefs.GetInt("TotalUnlockedLevels");
-        // Same adjustment as in Start; both must agree or the shown number and the active level
-        // object differ.
+        // When the stored level is one below the unlocked total, the newest unlocked level is
+        // played, and it is stored back so that Start's number and LevelComplete agree with it.
         if (currentLevel + 1 == totalunlocked)
+        {
             currentLevel += 1;
+            PlayerPrefs.SetInt("CurrentLevel", currentLevel);
+        }
         for (int i = 0; i < Levels.Length; i++)
         {
             Levels[i].SetActive(false);
