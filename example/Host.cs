@@ -3,7 +3,6 @@
 // rules live here.
 using System;
 using System.Globalization;
-using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
