@@ -202,7 +202,8 @@ public class GameManager : MonoBehaviour
     public void MouseUp()
     {
         Debug.Log("mouse exit");
-        if (BallCount <= 5)
+        // A release while the next ball is still pending is ignored, so each ball counts once.
+        if (BallCount <= 5 && !IsInvoking("CheckBall"))
         {
             BallShadow.SetActive(false);
             // Turning gravity on is what releases the ball; before this it only follows the drag.

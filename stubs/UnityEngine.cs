@@ -84,6 +84,9 @@ namespace UnityEngine
             Engine.invokes.Add((this, methodName, Engine.clock + time));
         }
 
+        /// <summary>Whether an Invoke of the named method is still pending.</summary>
+        public bool IsInvoking(string methodName) => Engine.invokes.Any(i => i.target == this && i.method == methodName);
+
         internal void Call(string methodName)
         {
             MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);

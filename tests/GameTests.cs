@@ -158,8 +158,9 @@ public class GameTests
         Assert.Equal((120f, 4f), (ball.x, ball.y));
         Do("release");
         Assert.Equal((2f, false, true), (Find("Ball1").GetComponent<Rigidbody2D>().gravityScale, On("Ball1Shadow"), On("Ball1Img")));
-        Do("wait 0.2");
-        Assert.Equal((true, false), (On("Ball2"), On("Ball1Img")));
+        // A second release before the next ball is out takes no ball.
+        Do("release", "wait 0.2");
+        Assert.Equal((true, false, false), (On("Ball2"), On("Ball1Img"), On("Ball3")));
         DropBalls(4);
         Assert.False(On("Ball5Img"));
         Do("drag 300", "release", "wait 4.8");
