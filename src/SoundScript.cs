@@ -5,9 +5,12 @@ public class SoundScript : MonoBehaviour {
 	public static SoundScript Instance;
 	// Use this for initialization
 	void Awake () {
-		// The newest instance replaces Instance and persists across scene loads.
-		Instance = this;
-		DontDestroyOnLoad (Instance);
+		// The first instance becomes Instance and persists across scene loads; a later one goes
+		// with its scene.
+		if (Instance == null) {
+			Instance = this;
+			DontDestroyOnLoad (Instance);
+		}
 		if (!PlayerPrefs.HasKey ("SoundVal")) {
 			PlayerPrefs.SetInt ("SoundVal", 1);
 		}

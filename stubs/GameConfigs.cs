@@ -8,8 +8,12 @@ public class GameConfigs : MonoBehaviour
 
     void Awake()
     {
-        mee = this;
-        DontDestroyOnLoad(gameObject);
+        // The first one persists across scene loads; a later one goes with its scene.
+        if (mee == null)
+        {
+            mee = this;
+            DontDestroyOnLoad(gameObject);
+        }
     }
 
     public void ShowAd()
