@@ -4,9 +4,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Level-select screen: fifty level buttons laid out on one strip (Levels) that slides left in
-/// steps of 2000 local units, five pages of the strip per... Actually each page holds five levels,
-/// so ten pages span x from 0 to -18000. LockText and Stars must each hold at least fifty entries,
-/// indexed by level number minus one.
+/// steps of 2000 local units. Each page holds five levels, so ten pages span x from 0 to -18000.
+/// LockText and Stars must each hold at least fifty entries, indexed by level number minus one.
 /// </summary>
 public class LevelSelectionButtonActions : MonoBehaviour {
 	public GameObject Levels;
