@@ -131,11 +131,10 @@ public class GameManager : MonoBehaviour
     void UpdateTime()
     {
         TimeVal++;
-        string minutes;
         // For example TimeVal 75 gives "01" minutes and "15" seconds.
-        minutes = Mathf.Floor(TimeVal / 60).ToString("00");
+        var minutes = Mathf.Floor(TimeVal / 60).ToString("00");
         var seconds = Mathf.Floor(TimeVal % 60).ToString("00");
-        TimeText.text = "" + minutes + " : " + seconds + "";
+        TimeText.text = minutes + " : " + seconds;
         // Invoke respects Time.timeScale, so the timer stops while paused.
         Invoke("UpdateTime", 1);
     }
