@@ -11,13 +11,13 @@ public class LevelComplete : MonoBehaviour
         {
             PlayerPrefs.SetInt("TotalUnlockedLevels", 1);
         }
-        int Totallevels = PlayerPrefs.GetInt("TotalUnlockedLevels");
+        int TotalUnlockedLevels = PlayerPrefs.GetInt("TotalUnlockedLevels");
         int CurrentLevel= PlayerPrefs.GetInt("CurrentLevel");
         // Unlocks one more level only when this is the highest unlocked level, so replaying an old
         // level unlocks nothing.
-        if (CurrentLevel >= Totallevels)
+        if (CurrentLevel >= TotalUnlockedLevels)
         {
-            PlayerPrefs.SetInt("TotalUnlockedLevels", Totallevels + 1);
+            PlayerPrefs.SetInt("TotalUnlockedLevels", TotalUnlockedLevels + 1);
         }
         Invoke("DisplayAd",0.5f);
     }
